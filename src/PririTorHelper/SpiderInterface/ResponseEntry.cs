@@ -173,13 +173,6 @@ namespace SpiderInterface
                     target.Properties[kv.Key] = kv.Value;
                 }
             }
-            if (Headers != null)
-            {
-                foreach (var kv in Headers)
-                {
-                    target.Properties[kv.Key] = kv.Value;
-                }
-            }
             target.Method = Method;
             target.ContentType = ContentType;
             target.RawText = RawText;
