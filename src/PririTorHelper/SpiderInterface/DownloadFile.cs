@@ -3,7 +3,7 @@ namespace SpiderInterface
     public class DownloadFile
     {
         /// <summary>
-        /// //设置为true使当前下载不下载。
+        /// 设置为true使当前下载不下载。
         /// </summary>
         public bool Cancel = false;
 
